@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
+using Garnorex.WebView;
 using UnityEngine;
 
 /// <summary>
@@ -43,6 +45,60 @@ public class PluginController : MonoBehaviour {
 
     #endregion // static関数
 
+    #region MonoBehaviourを上書き
+
+    /// <summary>
+    /// 更新処理
+    /// </summary>
+    private void Update() {
+        WebViewPlugin.Update();
+    }
+
+    /// <summary>
+    /// 終了処理
+    /// </summary>
+    private void OnDestroy() {
+        WebViewPlugin.OnDestroy();
+    }
+
+    #endregion // MonoBehaviourを上書き
+
+    #region ネイティブからの通知
+
+    /// <summary>
+    /// ページ読込開始
+    /// </summary>
+    /// <param name="message">webviewID</param>
+    private void OnPageStarted(string message) {
+        WebViewPlugin.OnPageStarted(message);
+    }
+
+    /// <summary>
+    /// ページ読込終了
+    /// </summary>
+    /// <param name="message">webviewID</param>
+    private void OnPageFinished(string message) {
+        WebViewPlugin.OnPageFinished(message);
+    }
+
+    /// <summary>
+    /// ページ読込エラー
+    /// </summary>
+    /// <param name="message">webviewID</param>
+    private void OnReceivedError(string message) {
+        WebViewPlugin.OnReceivedError(message);
+    }
+
+    /// <summary>
+    /// ページ遷移可否
+    /// </summary>
+    /// <param name="message">webviewID+ページ遷移先URL</param>
+    private void OnShouldOverrideUrlLoading(string message) {
+        WebViewPlugin.OnShouldOverrideUrlLoading(message);
+    }
+
+    #endregion // ネイティブからの通知
+
     /// <summary>
     /// ネイティブプラグイン(WebView)呼び出しクラス
     /// </summary>
@@ -64,6 +120,12 @@ public class PluginController : MonoBehaviour {
         private static Dictionary<int, WebViewObject> webViewObjList = new Dictionary<int, WebViewObject>();
         /// <summary> Action管理 </summary>
         private static Queue<Action> actionQueue = new Queue<Action>();
+#if UNITY_ANDROID
+        /// <summary> Android WebView管理用 </summary>
+        private static Dictionary<int, AndroidWebView> androidWebViewList = new Dictionary<int, AndroidWebView>();
+        /// <summary> 追加スキーマ(生成するwebviewにも設定する) </summary>
+        private static List<string> schemaList = new List<string>();
+#endif
 
         #endregion // メンバ変数
 
@@ -401,12 +463,17 @@ public class PluginController : MonoBehaviour {
         /// <param name="url">作成時URL</param>
         /// <returns>実行結果</returns>
         private static Result.RESULT_TYPE _Create(out int id, string url) {
+#if UNITY_ANDROID
+            CreateAndroidWebView(out id).LoadURL(url);
+            return Result.RESULT_TYPE.SUCCESS;
+#else
             // ※使用時は上書きする
             messageReceiver("_Create : Platform is unknown");
             // With no platform handling the id stays INVALID_ID and the result is NONE, so Create
             // returns null and registers nothing.
             id = INVALID_ID;
             return Result.RESULT_TYPE.NONE;
+#endif
         }
 
         /// <summary>
@@ -417,10 +484,17 @@ public class PluginController : MonoBehaviour {
         /// <param name="rect">webviewサイズ、座標(実ピクセルサイズ)</param>
         /// <returns>実行結果</returns>
         private static Result.RESULT_TYPE _Create(out int id, string url, Rect rect) {
+#if UNITY_ANDROID
+            AndroidWebView webView = CreateAndroidWebView(out id);
+            webView.SetRect((int)rect.x, (int)rect.y, (int)rect.width, (int)rect.height);
+            webView.LoadURL(url);
+            return Result.RESULT_TYPE.SUCCESS;
+#else
             // ※使用時は上書きする
             messageReceiver("Create : Platform is unknown");
             id = INVALID_ID;
             return Result.RESULT_TYPE.NONE;
+#endif
         }
 
         /// <summary>
@@ -428,8 +502,16 @@ public class PluginController : MonoBehaviour {
         /// </summary>
         /// <param name="id">webviewID</param>
         private static void _Destroy(int id) {
+#if UNITY_ANDROID
+            AndroidWebView webView;
+            if (androidWebViewList.TryGetValue(id, out webView)) {
+                webView.Dispose();
+                androidWebViewList.Remove(id);
+            }
+#else
             // ※使用時は上書きする
             messageReceiver("_Destroy : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -438,8 +520,12 @@ public class PluginController : MonoBehaviour {
         /// <param name="id">webviewID</param>
         /// <param name="url">読込先URL</param>
         private static void _LoadURL(int id, string url) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.LoadURL(url);
+#else
             // ※使用時は上書きする
             messageReceiver("_LoadURL : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -450,8 +536,12 @@ public class PluginController : MonoBehaviour {
         /// <param name="mime">mime指定</param>
         /// <param name="encording">エンコード指定</param>
         private static void _LoadData(int id, string data, string mime, string encording) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.LoadData(data, mime, encording);
+#else
             // ※使用時は上書きする
             messageReceiver("_LoadData : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -463,8 +553,12 @@ public class PluginController : MonoBehaviour {
         /// <param name="width">横幅</param>
         /// <param name="height">高さ</param>
         private static void _SetRect(int id, int left, int top, int width, int height) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.SetRect(left, top, width, height);
+#else
             // ※使用時は上書きする
             messageReceiver("_SetRect : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -473,8 +567,12 @@ public class PluginController : MonoBehaviour {
         /// <param name="id">webviewID</param>
         /// <param name="visibility">表示/非表示(true=表示)</param>
         private static void _SetVisibility(int id, bool visibility) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.SetVisibility(visibility);
+#else
             // ※使用時は上書きする
             messageReceiver("_SetVisibility : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -482,8 +580,12 @@ public class PluginController : MonoBehaviour {
         /// </summary>
         /// <param name="id">webviewID</param>
         private static void _GoBackPage(int id) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.GoBackPage();
+#else
             // ※使用時は上書きする
             messageReceiver("_GoBackPage : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -491,8 +593,12 @@ public class PluginController : MonoBehaviour {
         /// </summary>
         /// <param name="id">webviewID</param>
         private static void _GoForwardPage(int id) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.GoForwardPage();
+#else
             // ※使用時は上書きする
             messageReceiver("_GoForwardPage : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -500,8 +606,12 @@ public class PluginController : MonoBehaviour {
         /// </summary>
         /// <param name="id">webviewID</param>
         private static void _ReloadPage(int id) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.ReloadPage();
+#else
             // ※使用時は上書きする
             messageReceiver("_ReloadPage : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -511,8 +621,12 @@ public class PluginController : MonoBehaviour {
         /// <param name="url">POST対象URL</param>
         /// <param name="postData">POSTデータ</param>
         private static void _PostURL(int id, string url, string postData) {
+#if UNITY_ANDROID
+            GetAndroidWebView(id)?.PostURL(url, Encoding.UTF8.GetBytes(postData));
+#else
             // ※使用時は上書きする
             messageReceiver("_PostURL : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -520,8 +634,15 @@ public class PluginController : MonoBehaviour {
         /// </summary>
         /// <param name="schema">追加スキーマ</param>
         private static void _AddSchema(string schema) {
+#if UNITY_ANDROID
+            schemaList.Add(schema);
+            foreach (AndroidWebView webView in androidWebViewList.Values) {
+                webView.AddSchema(schema);
+            }
+#else
             // ※使用時は上書きする
             messageReceiver("_AddSchema : Platform is unknown");
+#endif
         }
 
         /// <summary>
@@ -529,9 +650,49 @@ public class PluginController : MonoBehaviour {
         /// </summary>
         /// <param name="schema">削除スキーマ</param>
         private static void _RemoveSchema(string schema) {
+#if UNITY_ANDROID
+            schemaList.Remove(schema);
+            foreach (AndroidWebView webView in androidWebViewList.Values) {
+                webView.RemoveSchema(schema);
+            }
+#else
             // ※使用時は上書きする
             messageReceiver("_RemoveSchema : Platform is unknown");
+#endif
         }
+
+#if UNITY_ANDROID
+        /// <summary>
+        /// Android webview生成処理(空いているIDで生成し、追加済みスキーマを設定する)
+        /// </summary>
+        /// <param name="id">webviewID</param>
+        /// <returns>Android webview</returns>
+        private static AndroidWebView CreateAndroidWebView(out int id) {
+            id = 0;
+            while (androidWebViewList.ContainsKey(id)) {
+                id++;
+            }
+
+            // ネイティブからの通知はPluginControllerが受け取る
+            AndroidWebView webView = new AndroidWebView(nameof(PluginController));
+            foreach (string schema in schemaList) {
+                webView.AddSchema(schema);
+            }
+            androidWebViewList[id] = webView;
+            return webView;
+        }
+
+        /// <summary>
+        /// Android webview取得処理
+        /// </summary>
+        /// <param name="id">webviewID</param>
+        /// <returns>Android webview(破棄済みの場合null)</returns>
+        private static AndroidWebView GetAndroidWebView(int id) {
+            AndroidWebView webView;
+            androidWebViewList.TryGetValue(id, out webView);
+            return webView;
+        }
+#endif
 
         #endregion // プラットフォーム別処理
 

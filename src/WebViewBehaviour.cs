@@ -116,9 +116,10 @@ public class WebViewBehaviour : MonoBehaviour {
     private void Awake() {
         // 起動時生成がONの場合は、生成処理を行う
         if (isOpenStart) {
-            // Only the four-argument create path runs here, so the view starts with empty event
-            // handlers.
-            webViewObj = WebViewObject.CreateWebViewObject(url, position, size, isPositionAbsolute, isSizeAbsolute);
+            // The view's page events are handed to the overridable On* methods below.
+            webViewObj = WebViewObject.CreateWebViewObject(url, position, size, OnPageStarted, OnPageFinished, OnReceivedError, (msg) =>
+            {
+            }, isPositionAbsolute, isSizeAbsolute);
         }
     }
 
@@ -146,7 +147,9 @@ public class WebViewBehaviour : MonoBehaviour {
     /// <returns>生成に成功した場合true</returns>
     public bool CreateWebView() {
         // WebView生成
-        webViewObj = WebViewObject.CreateWebViewObject(url, position, size, isPositionAbsolute, isSizeAbsolute);
+        webViewObj = WebViewObject.CreateWebViewObject(url, position, size, OnPageStarted, OnPageFinished, OnReceivedError, (msg) =>
+        {
+        }, isPositionAbsolute, isSizeAbsolute);
         // 生成失敗
         if (webViewObj == null) {
             // Failure details are in PluginController.WebViewPlugin.ResultInfo.

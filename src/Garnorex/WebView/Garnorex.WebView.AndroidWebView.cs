@@ -108,7 +108,7 @@ namespace Garnorex.WebView
 
 		public void RemoveSchema(string schema)
 		{
-			this.androidWebView.Call("addSchema", new object[]
+			this.androidWebView.Call("removeSchema", new object[]
 			{
 				schema
 			});

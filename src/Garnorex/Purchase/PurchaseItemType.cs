@@ -1,0 +1,9 @@
+namespace Garnorex.Purchase
+{
+    /// <summary>
+    /// 商品種別
+    /// </summary>
+    public enum PurchaseItemType
+    {
+    }
+}

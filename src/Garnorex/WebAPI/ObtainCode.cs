@@ -1,0 +1,9 @@
+namespace Garnorex.WebAPI
+{
+    /// <summary>
+    /// 商品獲得コード
+    /// </summary>
+    public enum ObtainCode
+    {
+    }
+}
