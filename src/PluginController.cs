@@ -503,11 +503,8 @@ public class PluginController : MonoBehaviour {
         /// <param name="id">webviewID</param>
         private static void _Destroy(int id) {
 #if UNITY_ANDROID
-            AndroidWebView webView;
-            if (androidWebViewList.TryGetValue(id, out webView)) {
-                webView.Dispose();
-                androidWebViewList.Remove(id);
-            }
+            GetAndroidWebView(id)?.Dispose();
+            androidWebViewList.Remove(id);
 #else
             // ※使用時は上書きする
             messageReceiver("_Destroy : Platform is unknown");

@@ -21,9 +21,9 @@ public class WebViewTests : IDisposable {
     }
 
     /// <summary>
-    /// Runs the action and returns the Java lines it wrote.
+    /// Runs the action and returns the lines it wrote to standard output.
     /// </summary>
-    private static string[] JavaLines(Action action) {
+    internal static string[] OutputLines(Action action) {
         TextWriter original = Console.Out;
         StringWriter writer = new StringWriter();
         Console.SetOut(writer);
@@ -46,22 +46,22 @@ public class WebViewTests : IDisposable {
             "[Java] new com.garnorex.webView.AndroidWebView()",
             Java + "create(PluginController)",
             Java + "loadURL(https://example.com/)",
-        }, JavaLines(() => view = WebViewObject.CreateWebViewObject("https://example.com/")));
+        }, OutputLines(() => view = WebViewObject.CreateWebViewObject("https://example.com/")));
         Assert.Equal(view.ID, PluginController.WebViewPlugin.ResultInfo.id);
         Assert.Equal(Result.RESULT_TYPE.SUCCESS, PluginController.WebViewPlugin.ResultInfo.resultType);
         view.Dispose();
 
-        string[] lines = JavaLines(() => view = WebViewObject.CreateWebViewObject("https://example.com/", new Vector2(0.5f, 0.25f), new Vector2(0.5f, 1.5f)));
+        string[] lines = OutputLines(() => view = WebViewObject.CreateWebViewObject("https://example.com/", new Vector2(0.5f, 0.25f), new Vector2(0.5f, 1.5f)));
         Assert.Equal(Java + "setRect(500, 500, 500, 2000)", lines[2]);
         Assert.True(view.IsShow);
         view.Dispose();
-        lines = JavaLines(() => view = WebViewObject.CreateWebViewObject("https://example.com/", new Vector2(10, 20), new Vector2(300, 400), true, true));
+        lines = OutputLines(() => view = WebViewObject.CreateWebViewObject("https://example.com/", new Vector2(10, 20), new Vector2(300, 400), true, true));
         Assert.Equal(Java + "setRect(10, 20, 300, 400)", lines[2]);
         Assert.Equal(Java + "loadURL(https://example.com/)", lines[3]);
         Assert.Equal(view.ID, PluginController.WebViewPlugin.ResultInfo.id);
         view.Dispose();
 
-        Assert.Empty(JavaLines(() => view = WebViewObject.CreateWebViewObject("")));
+        Assert.Empty(OutputLines(() => view = WebViewObject.CreateWebViewObject("")));
         Assert.Null(view);
         Assert.Equal(PluginController.WebViewPlugin.INVALID_ID, PluginController.WebViewPlugin.ResultInfo.id);
         Assert.Equal(Result.RESULT_TYPE.FAILURE_URL_NULL_OR_EMPTY, PluginController.WebViewPlugin.ResultInfo.resultType);
@@ -75,7 +75,7 @@ public class WebViewTests : IDisposable {
             Java + "setRect(500, 0, 1000, 2000)",
             Java + "setRect(500, 0, 300, 400)",
             Java + "setRect(500, 0, 1000, 500)",
-        }, JavaLines(() => {
+        }, OutputLines(() => {
             view.SetPosition(new Vector2(10.9f, 20));
             view.SetPositionRate(new Vector2(0.5f, -1));
             view.SetSize(new Vector2(300, 400));
@@ -92,7 +92,7 @@ public class WebViewTests : IDisposable {
             Java + "loadData(<p>hi</p>, text/html, UTF-8)",
             Java + "postURL(https://example.com/next, a=1)",
             Java + "postURL(https://other.example/form, b=2)",
-        }, JavaLines(() => {
+        }, OutputLines(() => {
             view.LoadURL("https://example.com/next");
             view.LoadData("<p>hi</p>", "text/html", "UTF-8");
             view.Post("a=1");
@@ -111,7 +111,7 @@ public class WebViewTests : IDisposable {
             Java + "goBackPage()",
             Java + "goForwardPage()",
             Java + "reloadPage()",
-        }, JavaLines(() => {
+        }, OutputLines(() => {
             view.SetVisibility(false);
             Assert.False(view.IsShow);
             view.SetVisibility(true);
@@ -126,12 +126,12 @@ public class WebViewTests : IDisposable {
     [Fact]
     public void SchemeHoldsForEveryViewUntilRemoved() {
         WebViewObject first = Create();
-        Assert.Equal(new[] { Java + "addSchema(garnorex)" }, JavaLines(() => WebViewObject.AddSchema("garnorex")));
+        Assert.Equal(new[] { Java + "addSchema(garnorex)" }, OutputLines(() => WebViewObject.AddSchema("garnorex")));
         WebViewObject second = null;
-        Assert.Contains(Java + "addSchema(garnorex)", JavaLines(() => second = Create()));
+        Assert.Contains(Java + "addSchema(garnorex)", OutputLines(() => second = Create()));
         Assert.Equal(new[] { Java + "removeSchema(garnorex)", Java + "removeSchema(garnorex)" },
-                     JavaLines(() => WebViewObject.RemoveSchema("garnorex")));
-        Assert.DoesNotContain(Java + "addSchema(garnorex)", JavaLines(() => Create().Dispose()));
+                     OutputLines(() => WebViewObject.RemoveSchema("garnorex")));
+        Assert.DoesNotContain(Java + "addSchema(garnorex)", OutputLines(() => Create().Dispose()));
         first.Dispose();
         second.Dispose();
     }
@@ -143,18 +143,18 @@ public class WebViewTests : IDisposable {
         int started = 0;
         view.PageStarted = () => started++;
 
-        Assert.Empty(JavaLines(() => view.Dispose()));
+        Assert.Empty(OutputLines(() => view.Dispose()));
         Assert.Equal(PluginController.WebViewPlugin.INVALID_ID, view.ID);
         Assert.False(view.IsShow);
         controller.SendMessage("OnPageStarted", id.ToString());
         Assert.Equal(0, started);
-        Assert.Equal(new[] { Java + "destroy()" }, JavaLines(() => controller.SendMessage("Update")));
+        Assert.Equal(new[] { Java + "destroy()" }, OutputLines(() => controller.SendMessage("Update")));
 
         // 破棄したIDは次の生成で使われ、OnDestroyでも破棄される
         WebViewObject next = Create();
         Assert.Equal(id, next.ID);
         next.Dispose();
-        Assert.Equal(new[] { Java + "destroy()" }, JavaLines(() => controller.SendMessage("OnDestroy")));
+        Assert.Equal(new[] { Java + "destroy()" }, OutputLines(() => controller.SendMessage("OnDestroy")));
     }
 
     [Fact]
@@ -186,16 +186,16 @@ public class WebViewTests : IDisposable {
         RecordingBehaviour rate = new RecordingBehaviour();
         JsonUtility.FromJsonOverwrite("{\"url\":\"https://example.com/\",\"isOpenStart\":true,\"position\":{\"x\":0.5,\"y\":0},\"size\":{\"x\":0.5,\"y\":0.5}}", rate);
         Assert.Equal(new[] { Java + "setRect(500, 0, 500, 1000)", Java + "loadURL(https://example.com/)" },
-                     JavaLines(() => rate.SendMessage("Awake")).Skip(2));
-        Assert.Equal(new[] { Java + "setRect(500, 0, 1000, 500)", Java + "setRect(0, 1000, 1000, 500)" }, JavaLines(() => {
+                     OutputLines(() => rate.SendMessage("Awake")).Skip(2));
+        Assert.Equal(new[] { Java + "setRect(500, 0, 1000, 500)", Java + "setRect(0, 1000, 1000, 500)" }, OutputLines(() => {
             rate.Size = new Vector2(1.0f, 0.25f);
             rate.Position = new Vector2(0.0f, 0.5f);
         }));
 
         RecordingBehaviour absolute = new RecordingBehaviour();
         JsonUtility.FromJsonOverwrite("{\"url\":\"https://example.com/\",\"isOpenStart\":true,\"isSizeAbsolute\":true,\"isPositionAbsolute\":true,\"size\":{\"x\":300,\"y\":400}}", absolute);
-        Assert.Equal(Java + "setRect(0, 0, 300, 400)", JavaLines(() => absolute.SendMessage("Awake"))[2]);
-        Assert.Equal(new[] { Java + "setRect(0, 0, 200, 100)", Java + "setRect(5, 6, 200, 100)" }, JavaLines(() => {
+        Assert.Equal(Java + "setRect(0, 0, 300, 400)", OutputLines(() => absolute.SendMessage("Awake"))[2]);
+        Assert.Equal(new[] { Java + "setRect(0, 0, 200, 100)", Java + "setRect(5, 6, 200, 100)" }, OutputLines(() => {
             absolute.Size = new Vector2(200, 100);
             absolute.Position = new Vector2(5, 6);
         }));
@@ -205,6 +205,6 @@ public class WebViewTests : IDisposable {
 
         rate.SendMessage("OnDestroy");
         absolute.SendMessage("OnDestroy");
-        Assert.Equal(new[] { Java + "destroy()", Java + "destroy()" }, JavaLines(() => controller.SendMessage("Update")));
+        Assert.Equal(new[] { Java + "destroy()", Java + "destroy()" }, OutputLines(() => controller.SendMessage("Update")));
     }
 }
