@@ -25,7 +25,9 @@ public class WebViewBehaviour : MonoBehaviour {
             // The serialized field is updated as well, so a later CreateWebView uses the new
             // address.
             url = value;
-            webViewObj.URL = value;
+            if (webViewObj != null) {
+                webViewObj.URL = value;
+            }
         }
     }
 
@@ -55,13 +57,14 @@ public class WebViewBehaviour : MonoBehaviour {
         set
         {
             // isSizeAbsolute decides whether value is in pixels or a 0..1 share of the screen. The
-            // field keeps the raw value, which CreateWebView reads with the same flag.
+            // field keeps the raw value, which CreateWebView reads with the same flag, so before a
+            // view exists only the field is set.
             if (isSizeAbsolute) {
                 size = value;
-                webViewObj.SetSize(value);
+                webViewObj?.SetSize(value);
             } else {
                 size = value;
-                webViewObj.SetSizeRate(value);
+                webViewObj?.SetSizeRate(value);
             }
         }
     }
@@ -81,10 +84,10 @@ public class WebViewBehaviour : MonoBehaviour {
             // screen.
             if (isPositionAbsolute) {
                 position = value;
-                webViewObj.SetPosition(value);
+                webViewObj?.SetPosition(value);
             } else {
                 position = value;
-                webViewObj.SetPositionRate(value);
+                webViewObj?.SetPositionRate(value);
             }
         }
     }

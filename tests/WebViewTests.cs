@@ -200,11 +200,19 @@ public class WebViewTests : IDisposable {
             absolute.Position = new Vector2(5, 6);
         }));
 
+        // 生成前に設定した値はCreateWebViewで使われる
+        RecordingBehaviour later = new RecordingBehaviour();
+        JsonUtility.FromJsonOverwrite("{\"url\":\"https://example.com/\"}", later);
+        later.Size = new Vector2(0.5f, 0.5f);
+        later.Position = new Vector2(0.5f, 0.0f);
+        Assert.Equal(Java + "setRect(500, 0, 500, 1000)", OutputLines(() => Assert.True(later.CreateWebView()))[2]);
+        later.SendMessage("OnDestroy");
+
         controller.SendMessage("OnPageFinished", rate.WebViewObj.ID.ToString());
         Assert.Equal(1, rate.finished);
 
         rate.SendMessage("OnDestroy");
         absolute.SendMessage("OnDestroy");
-        Assert.Equal(new[] { Java + "destroy()", Java + "destroy()" }, OutputLines(() => controller.SendMessage("Update")));
+        Assert.Equal(new[] { Java + "destroy()", Java + "destroy()", Java + "destroy()" }, OutputLines(() => controller.SendMessage("Update")));
     }
 }
