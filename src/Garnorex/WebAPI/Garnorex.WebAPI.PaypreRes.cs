@@ -1,8 +1,8 @@
-using UnityEngine;
+using System;
 
 namespace Garnorex.WebAPI
 {
-	[SerializeField]
+	[Serializable]
 	public class PaypreRes : GarnorexWebAPI.IAPIResultJson
 	{
 		public PaypreRes()
