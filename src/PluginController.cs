@@ -763,7 +763,7 @@ public class PackageInfo {
 	/// <summary>
 	//バージョン情報バージョンネーム
 	/// </summary>
-	public string versionName1 = "1.0.4";
+	public string versionName = "1.0.4";
 
     //----------- Constructor & Destructor.
 
