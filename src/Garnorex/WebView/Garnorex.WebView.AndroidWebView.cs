@@ -13,11 +13,8 @@ namespace Garnorex.WebView
 			this.gameObjectName = objectName;
 			// Java method names are strings matched at run time, so a misspelt name compiles but
 			// fails when called.
-			this.androidWebView = new AndroidJavaObject("com.garnorex.webView.AndroidWebView", new object[0]);
-			this.androidWebView.Call("create", new object[]
-			{
-				this.gameObjectName
-			});
+			this.androidWebView = new AndroidJavaObject("com.garnorex.webView.AndroidWebView");
+			this.androidWebView.Call("create", this.gameObjectName);
 		}
 
 		/// <summary>
@@ -28,7 +25,7 @@ namespace Garnorex.WebView
 		{
 			if (this.androidWebView != null)
 			{
-				this.androidWebView.Call("destroy", new object[0]);
+				this.androidWebView.Call("destroy");
 				this.androidWebView.Dispose();
 				this.androidWebView = null;
 			}
@@ -36,13 +33,7 @@ namespace Garnorex.WebView
 
 		public override void SetRect(int x, int y, int width, int height)
 		{
-			this.androidWebView.Call("setRect", new object[]
-			{
-				x,
-				y,
-				width,
-				height
-			});
+			this.androidWebView.Call("setRect", x, y, width, height);
 		}
 
 		public override void SetVisibility(bool visibility)
@@ -50,68 +41,47 @@ namespace Garnorex.WebView
 			// Set before the Java call, so Visible holds the requested state even if the call
 			// throws.
 			base.Visible = visibility;
-			this.androidWebView.Call("setVisibility", new object[]
-			{
-				visibility
-			});
+			this.androidWebView.Call("setVisibility", visibility);
 		}
 
 		public override void LoadURL(string url)
 		{
-			this.androidWebView.Call("loadURL", new object[]
-			{
-				url
-			});
+			this.androidWebView.Call("loadURL", url);
 		}
 
 		public override void LoadData(string data, string mime, string encording)
 		{
-			this.androidWebView.Call("loadData", new object[]
-			{
-				data,
-				mime,
-				encording
-			});
+			this.androidWebView.Call("loadData", data, mime, encording);
 		}
 
 		public override void PostURL(string url, byte[] postData)
 		{
-			this.androidWebView.Call("postURL", new object[]
-			{
-				url,
-				postData
-			});
+			this.androidWebView.Call("postURL", url, postData);
 		}
 
 		public override void GoBackPage()
 		{
-			this.androidWebView.Call("goBackPage", new object[0]);
+			this.androidWebView.Call("goBackPage");
 		}
 
 		public override void GoForwardPage()
 		{
-			this.androidWebView.Call("goForwardPage", new object[0]);
+			this.androidWebView.Call("goForwardPage");
 		}
 
 		public override void ReloadPage()
 		{
-			this.androidWebView.Call("reloadPage", new object[0]);
+			this.androidWebView.Call("reloadPage");
 		}
 
 		public void AddSchema(string schema)
 		{
-			this.androidWebView.Call("addSchema", new object[]
-			{
-				schema
-			});
+			this.androidWebView.Call("addSchema", schema);
 		}
 
 		public void RemoveSchema(string schema)
 		{
-			this.androidWebView.Call("removeSchema", new object[]
-			{
-				schema
-			});
+			this.androidWebView.Call("removeSchema", schema);
 		}
 
 		private AndroidJavaObject androidWebView;
